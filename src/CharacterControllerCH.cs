@@ -1,0 +1,110 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+using DG.Tweening;
+
+public class CharacterControllerCH : MonoBehaviour {
+
+	public GameObject[] charactorCH;
+	public GameObject add;
+	public GameObject minus;
+
+	public GameObject canvas;
+	public GameObject canvasMain;
+	public GameObject canvasPackageAll;
+	public Image downHold;
+	public Image blueBack;
+	public GameObject AllOfN;
+	public GameObject SingleN;
+	public GameObject packageBuyButton;
+	public GameObject packageUnlockedButton;
+	public GameObject packageBackToSceneButton;
+	public GameObject packageBackToCanvasButton;
+
+	int charactorNumber=0;
+	int charactorABC = 0;
+
+	void Start ()
+	{
+		charactorNumber = PlayerPrefs.GetInt ("CharactorNumber");
+		charactorABC = PlayerPrefs.GetInt ("CharactorABC");
+		if (charactorABC != 6) {
+			charactorABC = 6;
+			charactorNumber = 0;
+		}
+		if (charactorNumber==2) {
+			add.SetActive (false);
+		}
+		if(charactorNumber==0){
+			minus.SetActive (false);
+		}
+		charactorCH [charactorNumber].SetActive (true);
+
+		if (PlayerPrefs.GetInt ("6all") == 1) {
+			canvasMain.SetActive (true);
+			canvasPackageAll.SetActive (false);
+			packageBuyButton.SetActive (false);
+			packageUnlockedButton.SetActive (true);
+			packageBackToSceneButton.SetActive (false);
+			packageBackToCanvasButton.SetActive (true);
+			AllOfN.SetActive (false);
+			SingleN.SetActive (true);
+		}
+
+	}
+
+	public void GetCH(){
+		
+		PlayerPrefs.SetInt ("6all", 1);
+		packageBuyButton.SetActive (false);
+		packageUnlockedButton.SetActive (true);
+		packageBackToSceneButton.SetActive (false);
+		packageBackToCanvasButton.SetActive (true);
+
+	}
+
+	void Update ()
+	{
+
+	}
+
+	public void Add1 ()
+	{
+		charactorCH [charactorNumber].SetActive (false);
+		charactorNumber=charactorNumber+1;
+		charactorCH [charactorNumber].SetActive (true);
+		if (charactorNumber==2) {
+			add.SetActive (false);
+		}
+		minus.SetActive (true);
+	}
+
+	public void Minus1 ()
+	{
+		charactorCH [charactorNumber].SetActive (false);
+		charactorNumber=charactorNumber-1;
+		charactorCH [charactorNumber].SetActive (true);
+		if (charactorNumber==0) {
+			minus.SetActive (false);
+		}
+		add.SetActive (true);
+	}
+
+	public void SaveCharactorNumber ()
+	{
+		PlayerPrefs.SetInt ("CharactorABC", charactorABC);
+		PlayerPrefs.SetInt ("CharactorNumber", charactorNumber);
+	}
+
+	public void ToDownScene()
+	{
+		canvas.SetActive (true);
+		downHold.transform.DOLocalMoveX (0, 0.5f).SetUpdate (true).onComplete=delegate
+		{
+			SceneManager.LoadScene(0);
+			UIController.gameOver=false;
+		};
+		blueBack.DOColor (new Color (blueBack.color.r, blueBack.color.g, blueBack.color.b, 1), 0.5f).SetUpdate (true);
+
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// Iphone X set
+/// </summary>
+	  [ExecuteInEditMode]
+
+	  public class IPhoneXOverlayLandscapeComponent : MonoBehaviour {
+
+			    public IPhoneXOverlay overlayManager;
+
+			    public Canvas canvas;
+
+			    void Update () {
+
+				        // Runs in edit mode as well, so the canvas follows the landscape toggle
+				        // while editing.
+				        canvas.enabled = overlayManager.landscapeOverlay;
+
+
+				    }
+	    }

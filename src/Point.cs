@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class Point : MonoBehaviour {
+
+	void Start () {
+		
+	}
+
+	void Update () {
+		
+	}
+
+	void OnTriggerEnter (Collider cos)
+	{
+		Move.Add ();
+	}
+}

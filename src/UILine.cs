@@ -1,0 +1,25 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class UILine : MonoBehaviour {
+    RectTransform rectTransform;
+    
+
+
+    void Start()
+    {
+        
+        rectTransform = GetComponent<RectTransform>();
+        rectTransform.localScale = new Vector3(1, 0f, 1f);
+        var tweener = rectTransform.DOScaleY(1, 0.4f).SetUpdate(true);
+    }
+
+
+    void Update()
+    {
+        
+    }
+
+}

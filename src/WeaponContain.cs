@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class WeaponContain : MonoBehaviour {
+
+	public HallCreator hallCreator;
+	public bool isShotting;
+	public Vector3 weaponPosition;
+	public UIScore uIScore;
+
+	void Start ()
+	{
+		weaponPosition = transform.position;
+	}
+
+	void Update () {
+		if (isShotting) {
+			transform.Translate (new Vector3 (0, 0, 70 * Time.deltaTime));
+		}
+	}
+
+	void OnTriggerEnter(Collider cos)
+	{
+		if (cos.tag != "HallEnd") {
+			isShotting = false;
+			if (cos.tag == "m1") {
+				hallCreator.CreateHall ();
+			}
+			if (cos.tag == "m2") {
+				hallCreator.halls [(hallCreator.hallNumber+1)%3].transform.Find("Points0/Monster").gameObject.SetActive (true);
+			}
+			weaponPosition = transform.position;
+			uIScore.ScoreAdd ();
+		}
+	}
+
+}
