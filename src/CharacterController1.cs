@@ -121,7 +121,7 @@ public class CharacterController1 : MonoBehaviour {
 	{
 		PaymentManager.OnTransactionComplete -= OnTransactionComplete;
 
-		if (result.State == PurchaseState.Success) {
+		if (result.State == PurchaseState.Purchased) {
 			packageBuyButton.SetActive (false);
 			packageUnlockedButton.SetActive (true);
 			packageBackToSceneButton.SetActive (false);
