@@ -26,6 +26,7 @@ public class Scene0
     public HallCreator hallCreator;
     public HallEnd hallEnd;
     public ContinueWithCoin continueWithCoin;
+    public Ads ads;
     public GameObject continuePanel;
 
     public static T Add<T>(string name, Transform parent = null) where T : Component
@@ -141,7 +142,7 @@ public class Scene0
         Places(s.top);
         s.score = Add<UIScore>("Score");
         Places(s.score);
-        Add<Ads>("Ads");
+        s.ads = Add<Ads>("Ads");
 
         s.ui = Add<UIController>("UI");
         s.ui.coin = s.coin.gameObject;

@@ -34,11 +34,20 @@ public class CoinCharacterController : MonoBehaviour
     }
     
     /// <summary>
-    /// Moves the won character under charactorContain at its origin, then grows it from 0.3 to 1.2
-    /// scale over tCha seconds.
+    /// Wins a character at random from the groups A, B and C, numbered in that order, and marks it
+    /// owned. Moves it under charactorContain at its origin, then grows it from 0.3 to 1.2 scale
+    /// over tCha seconds.
     /// </summary>
     public void GetCharacter()
     {
+        GameObject[] all = new GameObject[characterA.Length + characterB.Length + characterC.Length];
+        characterA.CopyTo(all, 0);
+        characterB.CopyTo(all, characterA.Length);
+        characterC.CopyTo(all, characterA.Length + characterB.Length);
+        rCha = Random.Range(0, all.Length);
+        characterGet = all[rCha];
+        PlayerPrefs.SetInt(rCha.ToString(), 1);
+        characterGet.SetActive(true);
         characterGet.transform.SetParent(charactorContain);
         characterGet.transform.localPosition = new Vector3(0, 0);
         characterGet.transform.localScale = new Vector3(0.3f, 0.3f, 0.3f);
@@ -68,8 +77,7 @@ public class CoinCharacterController : MonoBehaviour
 
     public void SaveCharactorNumber()
     {
-        // Stores rCha, which nothing shown here assigns, so it keeps its default of 0 unless set
-        // elsewhere.
+        // Stores rCha, the number of the character won in GetCharacter.
         PlayerPrefs.SetInt("CharactorNumber",rCha);
     }
 

@@ -1,12 +1,12 @@
-using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Lays out objects as a scene would, and starts each test from an empty scene and empty prefs.
+// Starts each test from an empty scene and empty prefs; lays out objects as a scene would, with the
+// example's helpers.
 public abstract class Lay
 {
     protected Lay()
@@ -18,42 +18,16 @@ public abstract class Lay
         Screen.width = 1080;
         Screen.height = 1920;
         UIMute1.soundMute = false;
+        CameraHunt.toWeapon = false;
     }
 
-    protected static T Add<T>(string name = null, Transform parent = null) where T : Component
-    {
-        GameObject go = new GameObject(name ?? typeof(T).Name, typeof(RectTransform), typeof(T));
-        if (parent != null) go.transform.SetParent(parent);
-        return go.GetComponent<T>();
-    }
+    protected static T Add<T>(string name = null, Transform parent = null) where T : Component => Scene0.Add<T>(name ?? typeof(T).Name, parent);
 
-    protected static GameObject Go(string name = "go", bool active = true)
-    {
-        GameObject go = new GameObject(name, typeof(RectTransform));
-        go.SetActive(active);
-        return go;
-    }
+    protected static GameObject Go(string name = "go", bool active = true) => Scene0.Go(name, null, active);
 
-    protected static Image[] Images(int n)
-    {
-        Image[] a = new Image[n];
-        for (int i = 0; i < n; i++) a[i] = Add<Image>("image" + i);
-        return a;
-    }
+    protected static GameObject[] Gos(int n, bool active = false) => Enumerable.Range(0, n).Select(i => Go("go" + i, active)).ToArray();
 
-    protected static Sprite[] Sprites(int n)
-    {
-        Sprite[] a = new Sprite[n];
-        for (int i = 0; i < n; i++) a[i] = new Sprite(i.ToString());
-        return a;
-    }
-
-    protected static GameObject[] Gos(int n, bool active = false)
-    {
-        GameObject[] a = new GameObject[n];
-        for (int i = 0; i < n; i++) a[i] = Go("go" + i, active);
-        return a;
-    }
+    protected static Sprite[] Sprites(int n) => Enumerable.Range(0, n).Select(i => new Sprite(i.ToString())).ToArray();
 
     protected static void Frames(int n, float seconds = 0.02f)
     {
@@ -63,14 +37,8 @@ public abstract class Lay
     protected static UISound Sounds()
     {
         UISound s = Add<UISound>();
-        s.upSound = Add<AudioSource>("up");
-        s.uiCoins = Add<AudioSource>("coins");
-        s.bomb = Add<AudioSource>("bomb");
-        s.prizeLockOn = Add<AudioSource>("lock");
-        s.prizeOpen = Add<AudioSource>("open");
-        s.door = Add<AudioSource>("door");
-        s.shot = Add<AudioSource>("shot");
-        s.weaponPrize = Add<AudioSource>("weaponPrize");
+        foreach (var f in typeof(UISound).GetFields().Where(f => !f.IsStatic && f.DeclaringType == typeof(UISound)))
+            f.SetValue(s, Add<AudioSource>(f.Name));
         return s;
     }
 }
