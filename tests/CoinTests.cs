@@ -8,15 +8,13 @@ public class CoinTests : Lay
 {
     static UICoin1 Coin1()
     {
-        UICoin1 c = Add<UICoin1>();
-        Image[] im = Enumerable.Range(0, 4).Select(i => Add<Image>("c" + i, c.transform)).ToArray();
-        c.c1Im = im[0]; c.c10Im = im[1]; c.c100Im = im[2]; c.c1000Im = im[3];
-        c.c1 = im[0].gameObject; c.c10 = im[1].gameObject; c.c100 = im[2].gameObject; c.c1000 = im[3].gameObject;
+        UICoin1 c = Wired<UICoin1>();
         c.yellowNumber = Sprites(10);
         return c;
     }
 
-    static string Shown(UICoin1 c) => string.Concat(new[] { c.c1000Im, c.c100Im, c.c10Im, c.c1Im }.Where(i => i.gameObject.activeSelf).Select(i => i.sprite.name));
+    static string Shown(UICoin1 c) => string.Concat(new[] { (c.c1000, c.c1000Im), (c.c100, c.c100Im), (c.c10, c.c10Im), (c.c1, c.c1Im) }
+        .Where(p => p.Item1.activeSelf).Select(p => p.Item2.sprite.name));
 
     [Fact]
     public void AdsFreeCoinAndTheFirstShareAddCoinsThatTheDigitsFollow()

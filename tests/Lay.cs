@@ -34,6 +34,20 @@ public abstract class Lay
         for (int i = 0; i < n; i++) Engine.Step(seconds);
     }
 
+    // As the inspector would: each public GameObject, Transform and Image field of a new T gets an
+    // object of its own, named after the field.
+    protected static T Wired<T>(bool active = true) where T : Component
+    {
+        T c = Add<T>();
+        foreach (var f in typeof(T).GetFields().Where(f => f.DeclaringType == typeof(T)))
+        {
+            if (f.FieldType == typeof(GameObject)) f.SetValue(c, Go(f.Name, active));
+            if (f.FieldType == typeof(Transform)) f.SetValue(c, Go(f.Name).transform);
+            if (f.FieldType == typeof(UnityEngine.UI.Image)) f.SetValue(c, Add<UnityEngine.UI.Image>(f.Name));
+        }
+        return c;
+    }
+
     protected static UISound Sounds()
     {
         UISound s = Add<UISound>();
