@@ -62,10 +62,10 @@ namespace UnityEngine
         public void SetActive(bool value)
         {
             if (active == value) return;
-            List<MonoBehaviour> before = Engine.Behaviours(this, true);
+            List<MonoBehaviour> behaviours = Engine.Behaviours(this, true);
             active = value;
             if (value)
-                foreach (MonoBehaviour b in before)
+                foreach (MonoBehaviour b in behaviours)
                     if (b.awoken && b.isActiveAndEnabled) Engine.Call(b, "OnEnable");
         }
 
