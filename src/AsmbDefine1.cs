@@ -79,6 +79,7 @@ public class CoinCharacterController : MonoBehaviour
     {
         // Stores rCha, the number of the character won in GetCharacter.
         PlayerPrefs.SetInt("CharactorNumber",rCha);
+        PlayerPrefs.SetInt("CharactorABC",0);
     }
 
     /// <summary>

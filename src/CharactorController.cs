@@ -150,6 +150,7 @@ public class CharactorController : MonoBehaviour {
 	public void SaveCharactorNumber()
 	{
 		PlayerPrefs.SetInt ("CharactorNumber", charactorNumber);
+		PlayerPrefs.SetInt ("CharactorABC", 0);
 	}
 
 	public void BuyThis(int c)

@@ -45,5 +45,6 @@ public class PrizeController : MonoBehaviour {
 	public void UseThisWeapon()
 	{
 		PlayerPrefs.SetInt ("CharactorNumber", r);
+		PlayerPrefs.SetInt ("CharactorABC", 0);
 	}
 }

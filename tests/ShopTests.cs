@@ -166,5 +166,15 @@ public class ShopTests : Lay
         Frames(1);
         Assert.True(ch.charactorCH[2].activeSelf);
         Assert.True(ch.packageBackToCanvasButton.activeSelf);
+
+        // A weapon saved after a package's character puts the kind back to the weapons'.
+        CharactorController shop = Shop();
+        for (int i = 2; i < 20; i++) shop.Add1();
+        shop.SaveCharactorNumber();
+        ch = Wired<CharacterControllerCH>(false);
+        ch.charactorCH = Gos(3);
+        Frames(1);
+        Assert.True(ch.charactorCH[0].activeSelf);
+        Assert.Equal(20, PlayerPrefs.GetInt("CharactorNumber"));
     }
 }
