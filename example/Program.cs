@@ -16,6 +16,7 @@ public class Scene0
     public UISound sounds;
     public MusicController musicController;
     public UICoin coin;
+    public UICoin1 coin1;
     public UITop top;
     public UIScore score;
     public UIController ui;
@@ -81,6 +82,13 @@ public class Scene0
         return "";
     }
 
+    // The coins that UICoin1 shows, read off its digit sprites.
+    public static string Shown(UICoin1 c)
+    {
+        return string.Concat(new[] { (c.c1000, c.c1000Im), (c.c100, c.c100Im), (c.c10, c.c10Im), (c.c1, c.c1Im) }
+            .Where(p => p.Item1.activeSelf).Select(p => p.Item2.sprite.name));
+    }
+
     static GameObject Hall(string name, bool firstMonsterShown)
     {
         GameObject hall = Go(name);
@@ -130,14 +138,20 @@ public class Scene0
         s.firstTime.uIMute1 = s.sound;
         s.firstTime.languageController = s.languages;
 
+        // Two displays on the same digits: UICoin shows the total at Start, UICoin1 each time it is shown.
         s.coin = Add<UICoin>("Coin");
+        s.coin1 = s.coin.gameObject.AddComponent<UICoin1>();
         foreach (string place in new[] { "c1", "c10", "c100", "c1000" })
         {
             Image im = Add<Image>(place, s.coin.transform);
-            typeof(UICoin).GetField(place).SetValue(s.coin, im.gameObject);
-            typeof(UICoin).GetField(place + "Im").SetValue(s.coin, im);
+            foreach (MonoBehaviour display in new MonoBehaviour[] { s.coin, s.coin1 })
+            {
+                display.GetType().GetField(place).SetValue(display, im.gameObject);
+                display.GetType().GetField(place + "Im").SetValue(display, im);
+            }
         }
         Digits(s.coin, "y");
+        s.coin1.yellowNumber = Enumerable.Range(0, 10).Select(i => (Sprite)typeof(UICoin).GetField("y" + i).GetValue(s.coin)).ToArray();
         s.top = Add<UITop>("Top");
         Places(s.top);
         s.score = Add<UIScore>("Score");
@@ -153,6 +167,12 @@ public class Scene0
         s.ui.freeToCoin = Go("FreeToCoin", s.ui.canvas1.transform, false);
         s.ui.coinToCharacter = Go("CoinToCharacter", s.ui.canvas1.transform, false);
         s.ui.gameCenter = Add<GameCenter>("GameCenter");
+        s.ads.uiCoin = s.coin1;
+        s.ads.coinToCharacter = s.ui.coinToCharacter;
+        s.ads.adsToCoinButton = Go("Button", s.ui.adsToCoin.transform);
+        s.ads.adsToCoinGetCoin = Go("GotCoin", s.ui.adsToCoin.transform, false);
+        s.ads.white = Go("White", null, false);
+        s.ads.whiteIm = s.ads.white.AddComponent<Image>();
 
         GameObject camera = Go("Main Camera");
         camera.transform.position = new Vector3(0, 10, -12);
@@ -193,6 +213,7 @@ public class Scene0
         s.continueWithCoin.weaponContain = s.weapon;
         s.continueWithCoin.UIContinue = s.continuePanel;
         s.continueWithCoin.UICoin = s.coin.gameObject;
+        s.ads.continueWithCoin = s.continueWithCoin;
         s.hallEnd.UIdead = s.continuePanel;
         s.hallEnd.cameraMove = s.cameraMove;
         s.hallEnd.uIController = s.ui;
@@ -275,6 +296,7 @@ public static class Program
     static void Watch()
     {
         string now = "score " + Scene0.Shown(s.score) + ", best " + PlayerPrefs.GetInt("Top") + ", coins " + PlayerPrefs.GetInt("Coin")
+            + (s.coin.gameObject.activeSelf ? ", coins shown " + Scene0.Shown(s.coin1) : "")
             + ", halls at z " + string.Join("/", s.hallCreator.halls.Where(h => h).Select(h => h.transform.position.z))
             + (s.continuePanel.activeSelf ? ", continue panel" : "") + (s.ui.canvas1.activeSelf ? ", results" : "")
             + (s.ui.adsToCoin.activeSelf ? ", ad offer" : "") + (s.ui.coinToCharacter.activeSelf ? ", coin-to-character offer" : "")

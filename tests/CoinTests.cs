@@ -13,9 +13,6 @@ public class CoinTests : Lay
         return c;
     }
 
-    static string Shown(UICoin1 c) => string.Concat(new[] { (c.c1000, c.c1000Im), (c.c100, c.c100Im), (c.c10, c.c10Im), (c.c1, c.c1Im) }
-        .Where(p => p.Item1.activeSelf).Select(p => p.Item2.sprite.name));
-
     [Fact]
     public void AdsFreeCoinAndTheFirstShareAddCoinsThatTheDigitsFollow()
     {
@@ -41,7 +38,7 @@ public class CoinTests : Lay
         share.white = ads.white;
         share.whiteIm = ads.whiteIm;
         Frames(1);
-        Assert.Equal("20", Shown(coin));
+        Assert.Equal("20", Scene0.Shown(coin));
 
         ads.ShowAd();
         Assert.Equal(70, PlayerPrefs.GetInt("Coin"));
@@ -64,7 +61,7 @@ public class CoinTests : Lay
         share.FirstShare();
         share.FirstShare();
         Assert.Equal(290, PlayerPrefs.GetInt("Coin"));
-        Assert.Equal("290", Shown(coin));
+        Assert.Equal("290", Scene0.Shown(coin));
         Assert.Equal(1, PlayerPrefs.GetInt("FirstShare"));
         Assert.Equal(4, UISound.uiCoinsS.playCount);
 
@@ -113,11 +110,11 @@ public class CoinTests : Lay
     {
         UICoin1 coin = Coin1();
         Frames(1);
-        Assert.Equal("0", Shown(coin));
+        Assert.Equal("0", Scene0.Shown(coin));
         foreach ((int add, string shown) in new[] { (7, "7"), (40, "47"), (300, "347"), (1000, "1347"), (10000, "1347") })
         {
             coin.CoinAdd(add);
-            Assert.Equal(shown, Shown(coin));
+            Assert.Equal(shown, Scene0.Shown(coin));
         }
 
         Scene0 s = Scene0.Lay();

@@ -83,11 +83,15 @@ public class HuntTests : Lay
         Frames(50);
         Assert.True(s.ui.canvas1.activeSelf);
         Assert.True(s.coin.gameObject.activeSelf);
+        Assert.Equal("100", Scene0.Shown(s.coin1));
         Assert.True(s.top.gameObject.activeSelf);
         Assert.Equal("1", Scene0.Shown(s.top));
         Assert.True(s.ui.adsToCoin.activeSelf);
         Assert.True(s.ui.coinToCharacter.activeSelf);
         Assert.Equal((1L, "hunt.top"), Social.reported.Last());
+        s.ads.ShowAd();
+        Assert.Equal("150", Scene0.Shown(s.coin1));
+        Assert.Equal(150, PlayerPrefs.GetInt("Coin"));
         Frames(30);
         Assert.Equal(0, s.ui.ui4T.localPosition.x);
     }
@@ -131,14 +135,12 @@ public class HuntTests : Lay
         Assert.Equal(stop, s.weapon.transform.position);
         Assert.True(ClickToShot.canShoot);
 
-        Ads ads = s.ads;
         PlayerPrefs.SetInt("ad", 1);
         s.continuePanel.SetActive(true);
         Assert.True(s.continuePanel.transform.Find("NoAdContinue").gameObject.activeSelf);
         ClickToShot.canShoot = false;
         s.weapon.isShotting = true;
-        ads.continueWithCoin = s.continueWithCoin;
-        ads.ShowAd1();
+        s.ads.ShowAd1();
         Assert.Equal(0, PlayerPrefs.GetInt("Coin"));
         Assert.False(s.continuePanel.activeSelf);
         Assert.False(s.weapon.isShotting);
