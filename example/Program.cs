@@ -151,7 +151,7 @@ public class Scene0
             }
         }
         Digits(s.coin, "y");
-        s.coin1.yellowNumber = Enumerable.Range(0, 10).Select(i => (Sprite)typeof(UICoin).GetField("y" + i).GetValue(s.coin)).ToArray();
+        s.coin1.yellowNumber = new[] { s.coin.y0, s.coin.y1, s.coin.y2, s.coin.y3, s.coin.y4, s.coin.y5, s.coin.y6, s.coin.y7, s.coin.y8, s.coin.y9 };
         s.top = Add<UITop>("Top");
         Places(s.top);
         s.score = Add<UIScore>("Score");
