@@ -34,8 +34,10 @@ public class PrizeTests : Lay
         Assert.Equal(1, sounds.weaponPrize.playCount);
         Assert.InRange(up.transform.localPosition.y, 1.2f, 1.25f);
         Assert.True(prize.prizeGo.activeSelf);
+        PlayerPrefs.SetInt("CharactorABC", 6);
         prize.UseThisWeapon();
         Assert.Equal(won, PlayerPrefs.GetInt("CharactorNumber"));
+        Assert.Equal(0, PlayerPrefs.GetInt("CharactorABC"));
 
         ToSmall box = Add<ToSmall>();
         ToSmall.startToSmall = true;
@@ -64,8 +66,10 @@ public class PrizeTests : Lay
         Assert.Equal(0.3f, shown.transform.localScale.x, 3);
         Frames(13);
         Assert.Equal(1.2f, shown.transform.localScale.x, 3);
+        PlayerPrefs.SetInt("CharactorABC", 5);
         coin.SaveCharactorNumber();
         int number = PlayerPrefs.GetInt("CharactorNumber");
+        Assert.Equal(0, PlayerPrefs.GetInt("CharactorABC"));
         Assert.Same(shown, all[number]);
         Assert.Equal(1, PlayerPrefs.GetInt(number.ToString()));
 
