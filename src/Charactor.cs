@@ -10,7 +10,7 @@ public class Charactor : MonoBehaviour {
 
 	private void OnEnable()
 	{
-		transform.rotation = new Quaternion (0, 0, 0, 0);
+		transform.rotation = Quaternion.identity;
 	}
 
 	

@@ -9,7 +9,7 @@ public class Move : MonoBehaviour {
 
 	void Start ()
 	{
-		
+		i = 0;
 	}
 
 	void Update () {

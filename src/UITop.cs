@@ -51,6 +51,7 @@ public class UITop : MonoBehaviour {
         }
         else if (topScore < 1000)
         {
+            s0.SetActive(false);
             s00.SetActive(false);
             s000.SetActive(true);
             Switch09(topScore % 10, s001Im);
@@ -59,6 +60,8 @@ public class UITop : MonoBehaviour {
         }
         else if (topScore < 10000)
         {
+            s0.SetActive(false);
+            s00.SetActive(false);
             s000.SetActive(false);
             s0000.SetActive(true);
             Switch09(topScore % 10, s0001Im);

@@ -93,6 +93,8 @@ public class CoinTests : Lay
             PlayerPrefs.SetInt("Day", now.Day);
             PlayerPrefs.SetInt("Hour", now.Hour - 1);
             PlayerPrefs.SetInt("Min", now.Minute);
+            PlayerPrefs.SetInt("Month", now.Month);
+            PlayerPrefs.SetInt("Year", now.Year);
             Frames(1);
             if (timer.gameObject.activeSelf)
             {
@@ -128,6 +130,7 @@ public class CoinTests : Lay
         s.top.gameObject.SetActive(false);
         s.top.gameObject.SetActive(true);
         Assert.Equal("1000", Scene0.Shown(s.top));
+        Assert.Single(new[] { s.top.s0, s.top.s00, s.top.s000, s.top.s0000 }, g => g.activeSelf);
         s.coin.CoinAdd(1234 - 150);
         Assert.Equal("1234", s.coin.c1000Im.sprite.name + s.coin.c100Im.sprite.name + s.coin.c10Im.sprite.name + s.coin.c1Im.sprite.name);
         Assert.True(s.coin.c1000.activeSelf);

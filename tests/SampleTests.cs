@@ -19,6 +19,13 @@ public class SampleTests : Lay
         Frames(60);
         Assert.True(mover.transform.position.x > 5);
         Assert.InRange(mover.transform.position.z, 9.5f, 10.5f);
+        // Past three points, as after a reload, a new mover heads for the first point again.
+        Frames(30);
+        Object.Destroy(mover.gameObject);
+        mover = Add<Move>();
+        mover.obj = points;
+        Frames(5);
+        Assert.Equal(0, mover.transform.position.x, 3);
     }
 
     [Fact]
