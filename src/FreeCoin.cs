@@ -56,6 +56,8 @@ public class FreeCoin : MonoBehaviour
 		PlayerPrefs.SetInt("Day", Now.Day);
 		PlayerPrefs.SetInt("Hour", Now.Hour);
 		PlayerPrefs.SetInt("Min", Now.Minute);
+		PlayerPrefs.SetInt("Month", Now.Month);
+		PlayerPrefs.SetInt("Year", Now.Year);
 		UISound.GetUICoin();
 	}
 

@@ -83,6 +83,7 @@ public class SharePhoto : MonoBehaviour
 		// Every share overwrites the same file in the temporary cache.
 		string filePath = Path.Combine(Application.temporaryCachePath, "shared img.png");
 		File.WriteAllBytes(filePath, ss.EncodeToPNG());
+		Destroy(ss);
 
 		new NativeShare().AddFile(filePath)
 			.SetSubject("Subject goes here").SetText("Hello world!")

@@ -13,7 +13,7 @@ public class UIFreeToCoin : MonoBehaviour {
 
     void Start () {
         DateTime dt1 = System.DateTime.Now;
-        if (PlayerPrefs.GetInt("Day") == dt1.Day) {
+        if (PlayerPrefs.GetInt("Day") == dt1.Day && PlayerPrefs.GetInt("Month") == dt1.Month && PlayerPrefs.GetInt("Year") == dt1.Year) {
             int moerban = dt1.Hour - PlayerPrefs.GetInt("Hour");
             int moerban1 = dt1.Minute - PlayerPrefs.GetInt("Min");
             int moerban2 = 360 - moerban * 60 - moerban1;
