@@ -111,12 +111,19 @@ public class Scene0
         return hall;
     }
 
+    // UISound with an AudioSource for each of its sounds.
+    public static UISound Sounds()
+    {
+        UISound sounds = Add<UISound>("Sound");
+        foreach (FieldInfo f in typeof(UISound).GetFields().Where(f => !f.IsStatic && f.DeclaringType == typeof(UISound)))
+            f.SetValue(sounds, Add<AudioSource>(f.Name, sounds.transform));
+        return sounds;
+    }
+
     public static Scene0 Lay()
     {
         Scene0 s = new Scene0();
-        s.sounds = Add<UISound>("Sound");
-        foreach (FieldInfo f in typeof(UISound).GetFields().Where(f => !f.IsStatic && f.DeclaringType == typeof(UISound)))
-            f.SetValue(s.sounds, Add<AudioSource>(f.Name, s.sounds.transform));
+        s.sounds = Sounds();
         s.musicController = Add<MusicController>("Music");
         s.musicController.au = new[] { 0, 1 }.Select(i => Go("Track" + i, s.musicController.transform, false).AddComponent<AudioSource>()).ToArray();
         s.musicController.au[0].volume = s.musicController.au[1].volume = 0;

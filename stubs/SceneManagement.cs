@@ -1,11 +1,7 @@
 // Stand-in for UnityEngine.SceneManagement: a load takes effect at the end of the frame, when the
-// scene's objects are destroyed and sceneLoaded lets the host lay out the new scene.
-using System;
-
+// scene's objects are destroyed; the host then lays out the new scene.
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
-
     public struct Scene
     {
         public int buildIndex { get; internal set; }
@@ -15,7 +11,6 @@ namespace UnityEngine.SceneManagement
     {
         static Scene active;
         static int pending = -1;
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
 
         public static Scene GetActiveScene() => active;
 
@@ -27,7 +22,6 @@ namespace UnityEngine.SceneManagement
             Engine.DestroyScene();
             active = new Scene { buildIndex = pending };
             pending = -1;
-            sceneLoaded?.Invoke(active, LoadSceneMode.Single);
         }
     }
 }

@@ -81,12 +81,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) => components.Find(type.IsInstanceOfType);
 
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-
-        public void SendMessage(string methodName, object value = null)
-        {
-            foreach (Component c in components.ToArray())
-                if (c is MonoBehaviour b) Engine.Call(b, methodName, value);
-        }
     }
 
     public class Component : Object
@@ -476,7 +470,7 @@ namespace UnityEngine
     }
 
     public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-    public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
+    public enum TextureFormat { RGB24 = 3 }
 
     public class AudioSource : Behaviour
     {

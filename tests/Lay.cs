@@ -48,11 +48,5 @@ public abstract class Lay
         return c;
     }
 
-    protected static UISound Sounds()
-    {
-        UISound s = Add<UISound>();
-        foreach (var f in typeof(UISound).GetFields().Where(f => !f.IsStatic && f.DeclaringType == typeof(UISound)))
-            f.SetValue(s, Add<AudioSource>(f.Name));
-        return s;
-    }
+    protected static UISound Sounds() => Scene0.Sounds();
 }
