@@ -112,15 +112,15 @@ public class BombCreator : MonoBehaviour
         }
     }
 
-    void CreateCoin(GameObject bb)
+    void CreateCoin(GameObject bombRow)
     {
         // One chance in four, since the int range 0 to 3 excludes 4.
         if (Random.Range(0, 4) == 1)
         {
-            GameObject aa = Instantiate(coin);
-            aa.transform.position = new Vector3(bb.transform.localPosition.x,bombY-6);
+            GameObject newCoin = Instantiate(coin);
+            newCoin.transform.position = new Vector3(bombRow.transform.localPosition.x,bombY-6);
             // Parented to the bomb, so destroying the bomb also removes its coin.
-            aa.transform.SetParent(bb.transform);
+            newCoin.transform.SetParent(bombRow.transform);
         }
     }
 

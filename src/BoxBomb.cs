@@ -20,11 +20,11 @@ public class BoxBomb : MonoBehaviour {
             mr.enabled = false;
             bc.enabled=false;
 
-            GameObject aa = Instantiate(bomb);
-            aa.transform.SetParent(transform);
+            GameObject explosion = Instantiate(bomb);
+            explosion.transform.SetParent(transform);
             // The effect is placed in local space; its rotation of +90 on z differs from BoxBomb1.
-            aa.transform.localPosition = new Vector3(0, -0.55f, 0.44f);
-            aa.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 90));
+            explosion.transform.localPosition = new Vector3(0, -0.55f, 0.44f);
+            explosion.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 90));
 
             transform.Find("GameObject").gameObject.SetActive(false);
 

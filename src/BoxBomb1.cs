@@ -22,11 +22,11 @@ public class BoxBomb1 : MonoBehaviour
             mr.enabled = false;
             bc.enabled = false;
 
-            GameObject aa = Instantiate(bomb);
-            aa.transform.SetParent(transform);
-            aa.transform.localPosition = new Vector3(0, -0.55f, 0.44f);
+            GameObject explosion = Instantiate(bomb);
+            explosion.transform.SetParent(transform);
+            explosion.transform.localPosition = new Vector3(0, -0.55f, 0.44f);
             // The mirror of BoxBomb's +90, for the box on the other wall.
-            aa.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, -90));
+            explosion.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, -90));
 
             transform.Find("GameObject").gameObject.SetActive(false);
 

@@ -153,11 +153,11 @@ public class CharactorController : MonoBehaviour {
 		PlayerPrefs.SetInt ("CharactorABC", 0);
 	}
 
-	public void BuyThis(int c)
+	public void BuyThis(int price)
 	{
-		int c1 = PlayerPrefs.GetInt ("Coin");
-		if (c1 >= c) {
-			uICoin1.CoinAdd(-c);
+		int coinNumber = PlayerPrefs.GetInt ("Coin");
+		if (coinNumber >= price) {
+			uICoin1.CoinAdd(-price);
 			PlayerPrefs.SetInt ((charactorNumber).ToString(), 1);
 			go.SetActive (true);
 			buy1.SetActive (false);

@@ -28,12 +28,12 @@ public class LanguageController : MonoBehaviour
 	/// Sets the three purchase-screen labels. The flag true means normal weight and false means
 	/// bold.
 	/// </summary>
-	void BuyText(string unlockAll, string freeToContinue, string adContinue, bool nomrmalTboldF)
+	void BuyText(string unlockAll, string freeToContinue, string adContinue, bool normalTboldF)
 	{
 		unlockAllT.text = unlockAll;
 		freeToContinueT.text = freeToContinue;
 		adContinueT.text = adContinue;
-		if (nomrmalTboldF)
+		if (normalTboldF)
 		{
 			unlockAllT.fontStyle = FontStyle.Normal;
 			freeToContinueT.fontStyle = FontStyle.Normal;
@@ -49,12 +49,12 @@ public class LanguageController : MonoBehaviour
 	/// <summary>
 	/// The same pattern for the settings labels.
 	/// </summary>
-	void SetText(string languageS, string restorepurchasesS, string muteS, bool nomrmalTboldF)
+	void SetText(string languageS, string restorepurchasesS, string muteS, bool normalTboldF)
 	{
 		language.text = languageS;
 		restorePurchases.text = restorepurchasesS;
 		mute.text = muteS;
-		if (nomrmalTboldF)
+		if (normalTboldF)
 		{
 			language.fontStyle = FontStyle.Normal;
 			restorePurchases.fontStyle = FontStyle.Normal;

@@ -18,9 +18,9 @@ public class LineCreator : MonoBehaviour {
             }
         }
 
-        GameObject aa = Instantiate(line);
-        aa.transform.SetParent(transform);
-        aa.transform.localPosition = new Vector3(0, 0);
+        GameObject newLine = Instantiate(line);
+        newLine.transform.SetParent(transform);
+        newLine.transform.localPosition = new Vector3(0, 0);
     }
 	
 	
@@ -31,9 +31,9 @@ public class LineCreator : MonoBehaviour {
 
         if (t < 0)
         {
-            GameObject aa = Instantiate(line);
-            aa.transform.SetParent(transform);
-            aa.transform.localPosition = new Vector3(0, 0);
+            GameObject newLine = Instantiate(line);
+            newLine.transform.SetParent(transform);
+            newLine.transform.localPosition = new Vector3(0, 0);
 
 
             t = 1;

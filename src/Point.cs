@@ -10,7 +10,7 @@ public class Point : MonoBehaviour {
 		
 	}
 
-	void OnTriggerEnter (Collider cos)
+	void OnTriggerEnter (Collider other)
 	{
 		Move.Add ();
 	}

@@ -12,21 +12,21 @@ public class UIFreeToCoin : MonoBehaviour {
     public Image min0;
 
     void Start () {
-        DateTime dt1 = System.DateTime.Now;
-        if (PlayerPrefs.GetInt("Day") == dt1.Day && PlayerPrefs.GetInt("Month") == dt1.Month && PlayerPrefs.GetInt("Year") == dt1.Year) {
-            int moerban = dt1.Hour - PlayerPrefs.GetInt("Hour");
-            int moerban1 = dt1.Minute - PlayerPrefs.GetInt("Min");
-            int moerban2 = 360 - moerban * 60 - moerban1;
-            if (moerban2 > 0)
+        DateTime now = System.DateTime.Now;
+        if (PlayerPrefs.GetInt("Day") == now.Day && PlayerPrefs.GetInt("Month") == now.Month && PlayerPrefs.GetInt("Year") == now.Year) {
+            int hoursPassed = now.Hour - PlayerPrefs.GetInt("Hour");
+            int minutesPassed = now.Minute - PlayerPrefs.GetInt("Min");
+            int minutesLeft = 360 - hoursPassed * 60 - minutesPassed;
+            if (minutesLeft > 0)
             {
                 
                 if (UnityEngine.Random.Range(0, 2) == 0)
                 {
                     freeToCoinButton.SetActive(false);
                     freeToPrizeTime.SetActive(true);
-                    hour.sprite = whiteNumber[moerban2 / 60];
-                    min00.sprite = whiteNumber[((moerban2 % 60) / 10)];
-                    min0.sprite = whiteNumber[((moerban2 % 60) % 10)];
+                    hour.sprite = whiteNumber[minutesLeft / 60];
+                    min00.sprite = whiteNumber[((minutesLeft % 60) / 10)];
+                    min0.sprite = whiteNumber[((minutesLeft % 60) % 10)];
 
                 }
                 else

@@ -18,14 +18,14 @@ public class WeaponContain : MonoBehaviour {
 		}
 	}
 
-	void OnTriggerEnter(Collider cos)
+	void OnTriggerEnter(Collider other)
 	{
-		if (cos.tag != "HallEnd") {
+		if (other.tag != "HallEnd") {
 			isShotting = false;
-			if (cos.tag == "m1") {
+			if (other.tag == "m1") {
 				hallCreator.CreateHall ();
 			}
-			if (cos.tag == "m2") {
+			if (other.tag == "m2") {
 				hallCreator.halls [(hallCreator.hallNumber+1)%3].transform.Find("Points0/Monster").gameObject.SetActive (true);
 			}
 			weaponPosition = transform.position;
