@@ -11,7 +11,7 @@ public class CameraHunt : MonoBehaviour {
 	void Start ()
 	{
 		offset = new Vector3 (2.53f, 12.28f, 30.85f)-target.position;
-		if ((float)Screen.height / (float)Screen.width > 2f) { distanceZ = 22; } 
+		if (Screen.height / (float)Screen.width > 2f) { distanceZ = 22; } 
 	}
 
 	void Update ()

@@ -158,7 +158,7 @@ public class CharactorController : MonoBehaviour {
 		int coinNumber = PlayerPrefs.GetInt ("Coin");
 		if (coinNumber >= price) {
 			uICoin1.CoinAdd(-price);
-			PlayerPrefs.SetInt ((charactorNumber).ToString(), 1);
+			PlayerPrefs.SetInt (charactorNumber.ToString (), 1);
 			go.SetActive (true);
 			buy1.SetActive (false);
 		}

@@ -17,7 +17,6 @@ public class ClickToStart : MonoBehaviour
     void Start()
     {
         Started = false;
-        int charactorNumber = PlayerPrefs.GetInt("CharactorNumber");
     }
 
     void Update()

@@ -8,7 +8,7 @@ public class GameScreen : MonoBehaviour
 		// Restores normal time, which SharePhoto.Share sets to 0.
 		Time.timeScale = 1;
 		// Screens longer than 1.7:1 either way are locked to portrait. For example, 16:9 is 1.78.
-		if ((float)Screen.height / (float)Screen.width > 1.7f || (float)Screen.width / (float)Screen.height > 1.7f)
+		if (Screen.height / (float)Screen.width > 1.7f || Screen.width / (float)Screen.height > 1.7f)
 		{
 			Screen.orientation = ScreenOrientation.Portrait;
 		}

@@ -4,8 +4,7 @@ public class Points : MonoBehaviour {
 
 	void Start ()
 	{
-		int temp = Random.Range (-1, 2);
-		transform.position+=new Vector3(0,0,temp*3);
+		transform.position+=new Vector3(0,0,Random.Range (-1, 2)*3);
 	}
 
 	void Update()

@@ -30,8 +30,7 @@ public class UILanguage : MonoBehaviour {
     }
     public void UpFirst()
     {
-        RectTransform rectTransform1 = GetComponent<RectTransform>();
-        rectTransform1.localPosition = new Vector3(0, 39f, 0f);
+        GetComponent<RectTransform>().localPosition = new Vector3(0, 39f, 0f);
         mask.SetActive(true);
     }
     public void UpCancel()

@@ -13,7 +13,7 @@ public class UILine : MonoBehaviour {
         
         rectTransform = GetComponent<RectTransform>();
         rectTransform.localScale = new Vector3(1, 0f, 1f);
-        var tweener = rectTransform.DOScaleY(1, 0.4f).SetUpdate(true);
+        rectTransform.DOScaleY(1, 0.4f).SetUpdate(true);
     }
 
 

@@ -46,8 +46,7 @@ public class UIMute : MonoBehaviour
     {
         if(PlayerPrefs.GetInt("MusicMute") == 1)
         {
-            RectTransform rectTransform1 = GetComponent<RectTransform>();
-            rectTransform1.localPosition = new Vector3(0, 39f, 0);
+            GetComponent<RectTransform>().localPosition = new Vector3(0, 39f, 0);
             mask.SetActive(true);
             
         }

@@ -55,8 +55,7 @@ public class UIMute1 : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("SoundMute") == 1)
         {
-            RectTransform rectTransform1 = GetComponent<RectTransform>();
-            rectTransform1.localPosition = new Vector3(0, 39f, 0);
+            GetComponent<RectTransform>().localPosition = new Vector3(0, 39f, 0);
             mask.SetActive(true);
             mute.SetActive(false);
             mute1.SetActive(true);
