@@ -54,7 +54,7 @@ public class CoinCharacterController : MonoBehaviour
 
         characterGet.ScaleTo(new Vector3(1.2f, 1.2f, 1.2f), tCha, SA.Common.Animation.EaseType.linear);
 
-        // Only set here; nothing shown in this class reads it.
+        // Nothing reads this flag.
         tChaReduce = true;
     }
 

@@ -13,8 +13,8 @@ using UnityEngine;
 				
 					    void Update () {
 						
-						        // Runs in edit mode as well, following the portraitOvelay field as
-						        // it is named.
+						        // Runs in edit mode as well, so the canvas follows the portrait
+						        // toggle while editing.
 						        canvas.enabled = overlayManager.portraitOvelay;
 
 						    }
